@@ -839,9 +839,13 @@ namespace SmartView.CustomLogic
         #region AssignTag
         public void Button2_MouseUp(ILogicalUnit sender)
         {
-            // short.Parse throws on empty, non-numeric or out-of-range text, and nothing here
-            // catches it. Values outside 1..8 leave the simulation idle.
-            iStep.Value = short.Parse(TextBox5.Text);
+            // Empty, non-numeric or out-of-range text leaves iStep as it is.
+            // Values outside 1..8 leave the simulation idle.
+            short step;
+            if (short.TryParse(TextBox5.Text, out step))
+            {
+                iStep.Value = step;
+            }
         }
         #endregion
         #region GetTag  

@@ -56,7 +56,7 @@ namespace Tests
             Assert.Equal<object>((short)3, m_Step.Value);
 
             entry.Text = "";
-            Assert.Throws<FormatException>(() => m_Screen.Button2_MouseUp(null));
+            m_Screen.Button2_MouseUp(null);
             Assert.Equal<object>((short)3, m_Step.Value);
         }
 
