@@ -58,15 +58,7 @@ namespace Example
             while ((line = Console.ReadLine()) != null)
             {
                 ((ITextBox)document.getScriptGraphicObjectByName("TextBox5")).Text = line;
-                try
-                {
-                    screen.Button2_MouseUp(null);
-                }
-                catch (Exception e)
-                {
-                    Console.WriteLine("Button2_MouseUp: " + e.GetType().Name + ": " + e.Message);
-                    continue;
-                }
+                screen.Button2_MouseUp(null);
                 for (int scan = 1; scan <= MaxScans; scan++)
                 {
                     Thread.Sleep(ScanPeriod);
