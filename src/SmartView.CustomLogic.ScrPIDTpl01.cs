@@ -701,17 +701,16 @@ namespace SmartView.CustomLogic
             //现值            
             double pv = (double)PID.GetMember(".pv").Value;
             double sp = (double)PID.GetMember(".sp").Value;
-            double[] ov_array = new double[3];
             // The result is read by index: 0 is the output, 1 is the new error sum and 2 is the
-            // new last pv. The array allocated on the line above is replaced by this result.
-            ov_array = PIDFunc.Compute(pv, pvmin, pvmax, sp, kp, ki, kd, outmin, outmax, Isum, lastPV, lastTime);
+            // new last pv.
+            double[] ov_array = PIDFunc.Compute(pv, pvmin, pvmax, sp, kp, ki, kd, outmin, outmax, Isum, lastPV, lastTime);
 
             // The time is stamped after Compute, so the next scan's lastTime is the moment of this
             // calculation, not the start of this scan.
             PID.GetMember(".lastUpdate").Value = DateTime.Now;
-            PID.GetMember(".OV").Value = (double)ov_array[0];
-            PID.GetMember(".errSum").Value = (double)ov_array[1];
-            PID.GetMember(".lastPV").Value = (double)ov_array[2];
+            PID.GetMember(".OV").Value = ov_array[0];
+            PID.GetMember(".errSum").Value = ov_array[1];
+            PID.GetMember(".lastPV").Value = ov_array[2];
 
 
 
