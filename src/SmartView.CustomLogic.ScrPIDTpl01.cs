@@ -432,7 +432,7 @@ namespace SmartView.CustomLogic
                 {
                     varArray = screenTagExpr.Split('.');
                 }
-                string varFullName = this.getScreenTag(varArray[0].Replace('#'.ToString(), ""))._Name;
+                string varFullName = this.getScreenTag(varArray[0].Replace("#", ""))._Name;
                 // The full name must contain '/'. Only the part between the first and second '/'
                 // is kept.
                 string varName = varFullName.Split('/')[1];
